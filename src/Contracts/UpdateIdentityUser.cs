@@ -1,0 +1,3 @@
+namespace DortaZa.IdentityUsers.Commands.UpdateIdentityUser;
+
+public record UpdateIdentityUserDto(string UserName);
